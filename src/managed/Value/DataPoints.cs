@@ -1,0 +1,118 @@
+using System;
+using System.Runtime.InteropServices;
+using ZalviRioDataPointInterfacesLib;
+
+namespace BelviRia.Value
+{
+	[Guid("8C10510C-82A4-39A6-8E4B-6FC4FBD8AF4C")]
+	public class DataPoints : IDataPoints
+		{
+		private DataPoint[] m_coll;
+		private int m_size;
+
+		public DataPoints ()
+			{
+			m_size = 0;
+			}
+
+		public IDataPoint this[int index]
+			{
+			get	{
+				return m_coll [index];
+				}
+			}
+
+		public int Count
+			{
+			get	{
+				return m_size;
+				}
+			}
+
+		public int Capacity
+			{
+			get {
+				if (m_coll != null)
+					return m_coll.Length;
+				else
+					return 0;
+				}
+
+			set	{
+				DataPoint[] olds = m_coll;
+
+				int		newsize = 10;
+				if (value > newsize)
+					newsize = value;
+
+				m_coll = new DataPoint [newsize];
+
+				m_size = 0;
+				if (olds != null)
+                    {
+					foreach (DataPoint dp in olds)
+						{
+						m_coll[m_size] = dp;
+						m_size ++;
+						}
+                    }
+                } // Capacity set
+            }
+
+		public void Add (IDataPoint pt)
+			{
+			if (m_coll == null)
+				{
+				this.Capacity = 10;
+				}
+			else if (m_size == m_coll.Length)
+				{
+				this.Capacity = m_size + m_size/2;
+				}
+
+			m_coll [m_size].ID = pt.ID;
+			m_coll [m_size].Name = pt.Name;
+			m_coll [m_size].Channel = pt.Channel;
+			m_size ++;
+			}
+
+		public void Sort ()
+			{
+			System.Array.Sort (m_coll, 0, m_size);
+			}
+
+		public IDataPoints FindPoints (string name, int channel)
+			{
+			if (name == null  ||  name.Length == 0)
+				return null;
+
+			DataPoint	lookup = new DataPoint ();
+			lookup.Name = name;
+			int index = System.Array.BinarySearch (m_coll, 0, m_size, lookup);
+			if (index < 0)
+				return null;
+
+			while (index > 0  &&  m_coll [index - 1].Name == name)
+				index --;
+
+			IDataPoints coll = new DataPoints ();
+			do
+				{
+				DataPoint pt = m_coll [index];
+				if (pt.Name != name)
+					break;
+				
+				if (channel <= 0  ||  pt.Channel == channel)
+					{
+					coll.Add (pt);	
+					}
+
+				index ++;
+				}
+			while (index < m_size);
+			
+			return coll;
+			}
+    
+		} // DataPoints class
+	} // namespace
