@@ -47,13 +47,11 @@ namespace BelviRia.Reference
 
 				m_coll = new DataPoint [newsize];
 
-				m_size = 0;
 				if (olds != null)
                     {
-					foreach (DataPoint dp in olds)
+					for (int i = 0; i < m_size; i ++)
 						{
-						m_coll[m_size] = dp;
-						m_size ++;
+						m_coll[i] = olds[i];
 						}
                     }
                  } // Capacity set
