@@ -89,6 +89,10 @@ namespace BelviRia.Tests
 			Assert.Equal (new[] { 1, 3 }, IDs (points.FindPoints ("b", 2)));
 			Assert.Null (points.FindPoints ("", 0));
 			Assert.Null (points.FindPoints ("z", 0));
+
+			IDataPoints empty = Make (coll, point);
+			empty.Sort ();
+			Assert.Null (empty.FindPoints ("b", 0));
 			}
 
 		[Fact]

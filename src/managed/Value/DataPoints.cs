@@ -76,12 +76,13 @@ namespace BelviRia.Value
 
 		public void Sort ()
 			{
-			System.Array.Sort (m_coll, 0, m_size);
+			if (m_coll != null)
+				System.Array.Sort (m_coll, 0, m_size);
 			}
 
 		public IDataPoints FindPoints (string name, int channel)
 			{
-			if (name == null  ||  name.Length == 0)
+			if (name == null  ||  name.Length == 0  ||  m_coll == null)
 				return null;
 
 			DataPoint	lookup = new DataPoint ();
